@@ -31,7 +31,6 @@ public class LevelContinueWithCash : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("TotalCash") > cash)
         {
-            cash += 700;
             SpendCash.interactable = true;
         }
         else

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ScoreManager
+{
+    public int totalCashEarned;
+
+    public int getTotalCashEarned()
+    {
+        return PlayerPrefs.GetInt("TotalCash");
+    }
+}
