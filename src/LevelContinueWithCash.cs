@@ -29,7 +29,7 @@ public class LevelContinueWithCash : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (PlayerPrefs.GetInt("TotalCash") > cash)
+        if (PlayerPrefs.GetInt("TotalCash") >= cash)
         {
             SpendCash.interactable = true;
         }

@@ -44,7 +44,7 @@ public class GameTests
     [Fact]
     public void SpendCashTakesItsCostAndGivesTheCarBackASecondLater()
     {
-        PlayerPrefs.SetInt("TotalCash", 700);
+        PlayerPrefs.SetInt("TotalCash", 699);
         var level = new ParkingLevel(true).ShowContinueScreen();
         Assert.False(level.screen.SpendCash.interactable);
         PlayerPrefs.SetInt("TotalCash", 1000);
