@@ -24,9 +24,7 @@ private void Start()
                     // Moves a deltaTime share of the remaining gap each frame; at 60 fps park
                     // passes 0.95 after about three seconds.
                     park = Mathf.Lerp(park, 1, Time.deltaTime);
-                    Transform parkingMeter = gameSceneController.ParkingMeterValue.rectTransform;
-                    parkingMeter.localScale = new Vector3(park, 1f, 1f);
-                    gameSceneController.ParkingMeterValue.rectTransform.localScale = parkingMeter.localScale;
+                    gameSceneController.ParkingMeterValue.rectTransform.localScale = new Vector3(park, 1f, 1f);
                     gameSceneController.ParkingMeterValue.transform.parent.gameObject.SetActive(true);
                 }
                 else
